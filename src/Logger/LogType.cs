@@ -1,0 +1,7 @@
+namespace SiteLayoutVisualizer.Logger
+{
+    /// <summary>
+    /// Severity levels for log entries.
+    /// </summary>
+    public enum LogType { Error , Warning , Messages }
+}
