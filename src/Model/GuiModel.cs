@@ -78,7 +78,12 @@ namespace SiteLayoutVisualizer.Model
             Translation = new Translation(0, 0);
             // Assigned to the field rather than the property, because the ZoomValue setter below
             // iterates LayerList and would otherwise find it null.
-            _layerList = new ObservableCollection<Layer>();
+            _layerList = new ObservableCollection<Layer>
+            {
+                new Layer("Field") { IsBorderEnabled = true, FieldStyle = new FieldStyle(System.Windows.Media.Colors.Blue), ZIndex = 0 },
+                new Layer("SubField") { IsBorderEnabled = true, FieldStyle = new FieldStyle(System.Windows.Media.Colors.Green), ZIndex = 1 },
+                new Layer("CareArea") { IsBorderEnabled = true, FieldStyle = new FieldStyle(System.Windows.Media.Colors.Red), ZIndex = 2 }
+            };
             ZoomValue = 0.005;
             MouseBasedSlectedToolType.MouseLeftButtomDown = ToolType.RubberBandSelection;
         }
@@ -173,18 +178,17 @@ namespace SiteLayoutVisualizer.Model
         }
 
         /// <summary>
-        /// Fits the view to the first field only, not to the bounds of the whole collection; an
-        /// empty source throws and is just written to the console.
+        /// Fits the view to the bounds of all fields of the collection; an empty source throws and
+        /// is just written to the console.
         /// </summary>
         public void fitToScreen(ObservableCollection<Field> source)
         {
             try
             {
-                var field = source[0];
-                var Xmin = field.Xmin;
-                var Ymin = field.Ymin;
-                var Xmax = field.Xmax;
-                var Ymax = field.Ymax;
+                var Xmin = source.Min(field => field.Xmin);
+                var Ymin = source.Min(field => field.Ymin);
+                var Xmax = source.Max(field => field.Xmax);
+                var Ymax = source.Max(field => field.Ymax);
 
                 
                 AutoFit.Invoke(Xmin, Ymin, Xmax-Xmin, Ymax-Ymin);

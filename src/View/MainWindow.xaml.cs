@@ -3,6 +3,7 @@ namespace SiteLayoutVisualizer.View
     using System.Collections.ObjectModel;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Input;
     using SiteLayoutVisualizer.Model;
     using SiteLayoutVisualizer.ViewModel;
     using System.IO;
@@ -26,6 +27,16 @@ namespace SiteLayoutVisualizer.View
                 this._observableCollection.Add(i.ToString());
             }
             InitializeComponent();
+            var model = new GuiModel();
+            model.AutoFit = this.RenderUIWindow.AutoFit;
+            this.DataContext = model;
+        }
+
+        private void RenderUIWindowMouseMove(object sender, MouseEventArgs e)
+        {
+            var point = this.RenderUIWindow.LayoutPoint(e.GetPosition(this.RenderUIWindow));
+            this.X.Content = $"X: {point.X:0.###}";
+            this.Y.Content = $"Y: {point.Y:0.###}";
         }
 
         private void ToolBarView_Loaded(object sender, RoutedEventArgs e)

@@ -1,7 +1,10 @@
-namespace SiteLayoutVisualizer.ViewModel.GlobalDataModel
+namespace SiteLayoutVisualizer.ViewModel
 {
-    /// <summary>
-    /// Modes for where a layout is shown.
-    /// </summary>
-    public enum WindowType { NewWindow , SameWindow , AllField }
+    public static partial class GlobalDataModel
+    {
+        /// <summary>
+        /// Modes for where a layout is shown.
+        /// </summary>
+        public enum WindowType { NewWindow , SameWindow , AllField }
+    }
 }

@@ -11,13 +11,13 @@ namespace SiteLayoutVisualizer.Model
     /// Holds the mouse tool choice and the window-opening mode, and exposes a command for each so
     /// toolbar buttons can switch them.
     /// </summary>
-    public class Tool
+    public class CommonUiCommand
     {
         public MouseBasedSlectedTool MouseBasedSlectedToolType { get; set; }
 
         #region Tools
 
-        public Tool()
+        public CommonUiCommand()
         {
             MouseBasedSlectedToolType = new MouseBasedSlectedTool();
         }
@@ -91,6 +91,17 @@ namespace SiteLayoutVisualizer.Model
                 return new RelayCommand<object>((object noparameter) =>
                 {
                     MouseBasedSlectedToolType.MouseLeftButtomDown = ToolType.Properties;
+                });
+            }
+        }
+
+        public ICommand SubFieldGenCommand
+        {
+            get
+            {
+                return new RelayCommand<object>((object noparameter) =>
+                {
+                    MouseBasedSlectedToolType.MouseLeftButtomDown = ToolType.SubFieldGen;
                 });
             }
         }

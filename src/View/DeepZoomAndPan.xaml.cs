@@ -1,0 +1,80 @@
+namespace SiteLayoutVisualizer.View
+{
+    using System;
+    using System.ComponentModel;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media;
+    using System.Windows.Shapes;
+    using SiteLayoutVisualizer.Layouts;
+    using SiteLayoutVisualizer.Model;
+    using SiteLayoutVisualizer.View.ToolTipDesign;
+    using SiteLayoutVisualizer.ViewModel;
+
+    /// <summary>
+    /// The render area: draws every layer of the GuiModel it is given as DataContext, showing the
+    /// layout point (x, y) at ((x - Translation.Left) * ZoomValue, (y - Translation.Top) * ZoomValue).
+    /// </summary>
+    public partial class DeepZoomAndPan : UserControl
+    {
+        private GuiModel _model;
+        private Translation _translation;
+
+        public DeepZoomAndPan()
+        {
+            this.InitializeComponent();
+            this.DataContextChanged += (sender, e) => this.ViewChanged(sender, null);
+        }
+
+        /// <summary>
+        /// Shows the layout rectangle at (left, top) of the given size so that it fills the render area.
+        /// </summary>
+        public void AutoFit(double left, double top, double width, double height)
+        {
+            if (this._model == null) return;
+            this._model.Translation.Left = left;
+            this._model.Translation.Top = top;
+            var zoom = Math.Min(this.RenderArea.ActualWidth / width, this.RenderArea.ActualHeight / height);
+            // A render area not laid out yet, or an empty rectangle, leaves the zoom as it is.
+            if (zoom > 0 && !double.IsInfinity(zoom)) this._model.ZoomValue = zoom;
+        }
+
+        /// <summary>
+        /// The layout point shown at the given point of the render area.
+        /// </summary>
+        public Point LayoutPoint(Point renderPoint)
+        {
+            return new Point(renderPoint.X / this._model.ZoomValue + this._model.Translation.Left,
+                renderPoint.Y / this._model.ZoomValue + this._model.Translation.Top);
+        }
+
+        private void ViewChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (this._model != this.DataContext)
+            {
+                if (this._model != null) this._model.PropertyChanged -= this.ViewChanged;
+                this._model = this.DataContext as GuiModel;
+                if (this._model != null) this._model.PropertyChanged += this.ViewChanged;
+            }
+
+            if (this._translation != this._model?.Translation)
+            {
+                if (this._translation != null) this._translation.PropertyChanged -= this.ViewChanged;
+                this._translation = this._model?.Translation;
+                if (this._translation != null) this._translation.PropertyChanged += this.ViewChanged;
+            }
+
+            if (this._translation == null) return;
+            var zoom = this._model.ZoomValue;
+            this.ViewTransform.Matrix = new Matrix(zoom, 0, 0, zoom, -this._translation.Left * zoom, -this._translation.Top * zoom);
+        }
+
+        private void FieldLoaded(object sender, RoutedEventArgs e)
+        {
+            var rectangle = (Rectangle)sender;
+            if (!(rectangle.DataContext is Field field)) return;
+            rectangle.Width = Math.Max(0, field.Xmax - field.Xmin);
+            rectangle.Height = Math.Max(0, field.Ymax - field.Ymin);
+        }
+    }
+}
