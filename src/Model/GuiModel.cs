@@ -178,6 +178,66 @@ namespace SiteLayoutVisualizer.Model
         }
 
         /// <summary>
+        /// Takes the run inspection and Vi Layout files: every layer is cleared, then the fields
+        /// and care areas are loaded, the Field layer gets its sub-fields and the view is fitted.
+        /// </summary>
+        public ICommand OpenLayerCommand
+        {
+            get
+            {
+                return new RelayCommand<string[]>((string[] files) =>
+                {
+                    var data = new JsonData(files[0], files[1]);
+                    foreach (var layer in LayerList)
+                    {
+                        layer.Data.Clear();
+                    }
+                    data.GetData(0, LayerList[0].Data);
+                    data.GetData(1, LayerList[2].Data);
+                    LayerList[0].GetSubField = (parentField) => ShowSubFields(data, parentField);
+                    IntializeHelper();
+                });
+            }
+        }
+
+        /// <summary>
+        /// Shows a field's sub-fields where WindowSelectionTool says: in a window of their own, or
+        /// in the SubField layer for this field or for every field.
+        /// </summary>
+        private void ShowSubFields(IData data, Field field)
+        {
+            switch (GlobalDataModel.WindowSelectionTool.ToolType)
+            {
+                case GlobalDataModel.WindowType.NewWindow:
+                    var fieldModel = new GuiModel();
+                    fieldModel.LayerList[0].Data.Add(new Field(field.Id, field.Xmin, field.Ymin, field.Xmax, field.Ymax, field.Squence));
+                    data.GetData(2, field, fieldModel.LayerList[1].Data);
+                    new FieldDetailsView { DataContext = fieldModel, Title = $"Field {field.Id}" }.Show();
+                    break;
+                case GlobalDataModel.WindowType.SameWindow:
+                    PlotSubFields(data, field);
+                    break;
+                case GlobalDataModel.WindowType.AllField:
+                    foreach (var eachField in LayerList[0].Data)
+                    {
+                        PlotSubFields(data, eachField);
+                    }
+                    break;
+            }
+            LayerList[1].UpdateBorder(ZoomValue);
+        }
+
+        /// <summary>
+        /// Adds a field's sub-fields to the SubField layer once.
+        /// </summary>
+        private void PlotSubFields(IData data, Field field)
+        {
+            if (field.IsChildAreaPlotted) return;
+            data.GetData(2, field, LayerList[1].Data);
+            field.IsChildAreaPlotted = true;
+        }
+
+        /// <summary>
         /// Fits the view to the bounds of all fields of the collection; an empty source throws and
         /// is just written to the console.
         /// </summary>

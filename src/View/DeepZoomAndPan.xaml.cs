@@ -4,6 +4,7 @@ namespace SiteLayoutVisualizer.View
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Shapes;
     using SiteLayoutVisualizer.Layouts;
@@ -67,6 +68,27 @@ namespace SiteLayoutVisualizer.View
             if (this._translation == null) return;
             var zoom = this._model.ZoomValue;
             this.ViewTransform.Matrix = new Matrix(zoom, 0, 0, zoom, -this._translation.Left * zoom, -this._translation.Top * zoom);
+        }
+
+        private void RenderAreaMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            var rectangle = e.OriginalSource as Rectangle;
+            if (rectangle?.DataContext is Field field && e.ClickCount == 2)
+            {
+                FindLayer(rectangle)?.DoubleClickOnLayerAction.Execute(field.GetObject);
+            }
+        }
+
+        /// <summary>
+        /// The layer that a field's rectangle is drawn in.
+        /// </summary>
+        private static Layer FindLayer(DependencyObject element)
+        {
+            while (element != null && !((element as FrameworkElement)?.DataContext is Layer))
+            {
+                element = VisualTreeHelper.GetParent(element);
+            }
+            return (element as FrameworkElement)?.DataContext as Layer;
         }
 
         private void FieldLoaded(object sender, RoutedEventArgs e)

@@ -2,6 +2,7 @@ namespace SiteLayoutVisualizer.View
 {
     using System.Windows;
     using System.Windows.Controls;
+    using SiteLayoutVisualizer.Model;
     using SiteLayoutVisualizer.ViewModel;
 
     /// <summary>
@@ -16,6 +17,16 @@ namespace SiteLayoutVisualizer.View
         {
             // The window's content is defined in XAML, so the constructor only loads it.
             this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// The GuiModel of this window holds the field in its layer 0, which the view is fitted to.
+        /// </summary>
+        private void FitToField(object sender, RoutedEventArgs e)
+        {
+            var model = (GuiModel)this.DataContext;
+            model.AutoFit = this.RenderUIWindow.AutoFit;
+            model.fitToScreen(model.LayerList[0].Data);
         }
     }
 }

@@ -4,6 +4,7 @@ namespace SiteLayoutVisualizer.View
     using SiteLayoutVisualizer.ViewModel;
     using System;
     using System.Linq;
+    using System.Text.Json.Nodes;
     using System.Windows;
     using System.Windows.Documents;
     using System.Windows.Input;
@@ -172,8 +173,24 @@ namespace SiteLayoutVisualizer.View
         {
             this.InitializeComponent();
         } 
+        /// <summary>
+        /// Fills the Vi Layout box with the file that the run inspection file names under
+        /// "ViLayout", looked up in ConstantNames.DefaultViLayoutPath, when that file exists.
+        /// </summary>
         private void setvilayout(string FilePath)
         {
+            if (!System.IO.File.Exists(FilePath)) return;
+            try
+            {
+                var viLayout = JsonNode.Parse(System.IO.File.ReadAllText(FilePath))?["ViLayout"]?.GetValue<string>();
+                if (viLayout == null) return;
+                var viLayoutPath = System.IO.Path.Combine(ConstantNames.DefaultViLayoutPath, viLayout);
+                if (System.IO.File.Exists(viLayoutPath)) this.vilayoutTextBox.Text = viLayoutPath;
+            }
+            catch (Exception exception)
+            {
+                SiteLayoutVisualizer.Logger.Logger.Log("LotUploader.setvilayout()", LogType.Error, exception.Message);
+            }
         }
         /// <summary>
         /// This Function is called when user interacts with any screen to close the window.

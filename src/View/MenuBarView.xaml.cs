@@ -1,5 +1,6 @@
 namespace SiteLayoutVisualizer.View
 {
+    using SiteLayoutVisualizer.Model;
     using SiteLayoutVisualizer.ViewModel;
     using System.Windows;
     using System.Windows.Controls;
@@ -15,6 +16,19 @@ namespace SiteLayoutVisualizer.View
         public MenuBarView()
         {
             this.InitializeComponent();
+        }
+
+        private void OpenLot(object sender, RoutedEventArgs e)
+        {
+            var model = (GuiModel)this.DataContext;
+            var lotUploader = new LotUploader { Owner = Window.GetWindow(this) };
+            lotUploader.UploadEvent = (runInspectionFile, viLayoutFile) => model.OpenLayerCommand.Execute(new[] { runInspectionFile, viLayoutFile });
+            lotUploader.ShowDialog();
+        }
+
+        private void ShowMessages(object sender, RoutedEventArgs e)
+        {
+            new Message { Owner = Window.GetWindow(this) }.Show();
         }
 
     }

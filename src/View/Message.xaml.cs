@@ -14,7 +14,7 @@ namespace SiteLayoutVisualizer.View
         public Message() 
         {
             this.InitializeComponent();
-            this.dataGrid1.ItemsSource = null;
+            this.dataGrid1.ItemsSource = SiteLayoutVisualizer.Logger.Logger.Messages;
             this.dataGrid1.AutoGenerateColumns = false;
             this.dataGrid1.IsReadOnly = true;
         }
