@@ -15,6 +15,8 @@ namespace SiteLayoutVisualizer.Tests
             Assert.Equal(ToolType.ScrollPanning, commands.MouseBasedSlectedToolType.MouseLeftButtomDown);
             commands.PropertiesCommand.Execute(null);
             Assert.Equal(ToolType.Properties, commands.MouseBasedSlectedToolType.MouseLeftButtomDown);
+            commands.SubFieldGenCommand.Execute(null);
+            Assert.Equal(ToolType.SubFieldGen, commands.MouseBasedSlectedToolType.MouseLeftButtomDown);
 
             commands.SameWindowOpenCommand.Execute(null);
             Assert.Equal(GlobalDataModel.WindowType.SameWindow, GlobalDataModel.WindowSelectionTool.ToolType);

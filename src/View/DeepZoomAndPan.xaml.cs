@@ -20,6 +20,7 @@ namespace SiteLayoutVisualizer.View
     {
         private GuiModel _model;
         private Translation _translation;
+        private Point? _dragStart;
 
         public DeepZoomAndPan()
         {
@@ -70,13 +71,65 @@ namespace SiteLayoutVisualizer.View
             this.ViewTransform.Matrix = new Matrix(zoom, 0, 0, zoom, -this._translation.Left * zoom, -this._translation.Top * zoom);
         }
 
+        /// <summary>
+        /// A double-click on a field, or a click with the SubField tool, asks its layer for the
+        /// sub-fields; the Properties tool shows a field's values; Pan and Select start a drag.
+        /// </summary>
         private void RenderAreaMouseDown(object sender, MouseButtonEventArgs e)
         {
+            if (this._model == null) return;
             var rectangle = e.OriginalSource as Rectangle;
-            if (rectangle?.DataContext is Field field && e.ClickCount == 2)
+            var tool = this._model.MouseBasedSlectedToolType.MouseLeftButtomDown;
+            if (rectangle?.DataContext is Field field && (e.ClickCount == 2 || tool == ToolType.SubFieldGen))
             {
                 FindLayer(rectangle)?.DoubleClickOnLayerAction.Execute(field.GetObject);
             }
+            else if (rectangle?.DataContext is Field && tool == ToolType.Properties)
+            {
+                this._model.ShowProperties(rectangle, e);
+            }
+            else if (tool == ToolType.ScrollPanning || tool == ToolType.RubberBandSelection)
+            {
+                this._dragStart = e.GetPosition(this.RenderArea);
+                this.RenderArea.CaptureMouse();
+            }
+        }
+
+        private void RenderAreaMouseMove(object sender, MouseEventArgs e)
+        {
+            if (this._dragStart == null) return;
+            var start = this._dragStart.Value;
+            var point = e.GetPosition(this.RenderArea);
+            if (this._model.MouseBasedSlectedToolType.MouseLeftButtomDown == ToolType.ScrollPanning)
+            {
+                // The layout moves with the pointer.
+                this._model.Translation.Left -= (point.X - start.X) / this._model.ZoomValue;
+                this._model.Translation.Top -= (point.Y - start.Y) / this._model.ZoomValue;
+                this._dragStart = point;
+                return;
+            }
+            Canvas.SetLeft(this.SelectionBand, Math.Min(start.X, point.X));
+            Canvas.SetTop(this.SelectionBand, Math.Min(start.Y, point.Y));
+            this.SelectionBand.Width = Math.Abs(point.X - start.X);
+            this.SelectionBand.Height = Math.Abs(point.Y - start.Y);
+            this.SelectionBand.Visibility = Visibility.Visible;
+        }
+
+        /// <summary>
+        /// Ends a drag; a band drawn with the Select tool is zoomed to through GuiModel.AutoFit.
+        /// </summary>
+        private void RenderAreaMouseUp(object sender, MouseButtonEventArgs e)
+        {
+            this.RenderArea.ReleaseMouseCapture();
+            if (this._dragStart != null && this.SelectionBand.Visibility == Visibility.Visible
+                && this.SelectionBand.Width > 0 && this.SelectionBand.Height > 0)
+            {
+                var topLeft = this.LayoutPoint(new Point(Canvas.GetLeft(this.SelectionBand), Canvas.GetTop(this.SelectionBand)));
+                this._model.AutoFit?.Invoke(topLeft.X, topLeft.Y,
+                    this.SelectionBand.Width / this._model.ZoomValue, this.SelectionBand.Height / this._model.ZoomValue);
+            }
+            this.SelectionBand.Visibility = Visibility.Collapsed;
+            this._dragStart = null;
         }
 
         /// <summary>
@@ -97,6 +150,7 @@ namespace SiteLayoutVisualizer.View
             if (!(rectangle.DataContext is Field field)) return;
             rectangle.Width = Math.Max(0, field.Xmax - field.Xmin);
             rectangle.Height = Math.Max(0, field.Ymax - field.Ymin);
+            if (rectangle.ToolTip == null) rectangle.ToolTip = new ToolTipDataView(rectangle);
         }
     }
 }
