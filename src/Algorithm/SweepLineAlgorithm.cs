@@ -122,10 +122,9 @@ namespace SiteLayoutVisualizer.Algorithm
             List<Field> fields = new List<Field>();
             bool[] flag = new bool[rectangles.Length]; //flag determines whether the rectangle needs to be put into the list or not
 
-            //O(nlogn) algorithm, sorting by Xmin, Ymin and Xmax, Ymax
+            //O(nlogn) sorting by Xmin and Xmax, then each opening rectangle is compared with the open ones
 
             Event[] X_Event = new Event[rectangles.Length * 2];
-            Event[] Y_Event = new Event[rectangles.Length * 2];
             Point[,] points = new Point[rectangles.Length, 2];
 
             for ( int i = 0; i < rectangles.Length; i++ )
@@ -134,53 +133,25 @@ namespace SiteLayoutVisualizer.Algorithm
                 points[i, 1] = new Point( rectangles[i].Xmax, rectangles[i].Ymax );
                 X_Event[i * 2] = new Event( i, 0 );
                 X_Event[i * 2 + 1] = new Event( i, 1 );
-                Y_Event[i * 2] = new Event( i, 0 );
-                Y_Event[i * 2 + 1] = new Event( i, 1 );
             }
 
             Array.Sort( X_Event, ( Event a, Event b ) => points[a.ind, a.type].X.CompareTo( points[b.ind, b.type].X ) );
-            Array.Sort( Y_Event, ( Event a, Event b ) => points[a.ind, a.type].Y.CompareTo( points[b.ind, b.type].Y ) );
 
-            flag[X_Event[0].ind] = true;
-
-            for ( int i = 1; i < rectangles.Length * 2; i++ )
+            for ( int i = 0; i < rectangles.Length * 2; i++ )
             {
                 Event eve = X_Event[i];
-                int layer = 0;
-                double length = points[eve.ind, eve.type].X - points[X_Event[i - 1].ind, X_Event[i - 1].type].X;
-                if ( length == 0 )
-                    flag[eve.ind] = eve.type == 0 ? true : false;
-                else { 
-                    // Holds the rectangle of the previous active Y event, which is paired with the
-                    // next opening event when layers stack.
-                    int last_coverage = -1;
-                    for ( int j = 0; j < rectangles.Length * 2; j++ )
-                        if ( flag[Y_Event[j].ind] == true)
+                if ( eve.type == 0 )
+                {
+                    // Each overlapping pair is found once, when its second rectangle opens: the
+                    // first is still open, and both spans must overlap by more than an edge.
+                    for ( int j = 0; j < rectangles.Length; j++ )
+                        if ( flag[j] && points[j, 1].X > points[eve.ind, 0].X
+                             && points[j, 0].Y < points[eve.ind, 1].Y && points[eve.ind, 0].Y < points[j, 1].Y )
                         {
-                            if (Y_Event[j].type == 0)
-                            {
-                                layer++;
-                                // A second or deeper open layer means the opening rectangle
-                                // overlaps the one seen just before it in Y order.
-                                if (layer > 1)
-                                {
-                                    // The same pair is added again for every later non-zero-width
-                                    // slab in which both stay active, so the list may hold
-                                    // repeats.
-                                    fields.Add( rectangles[last_coverage].GetIntersectedBoundry(rectangles[Y_Event[j].ind]));                                    
-                                }
-
-                            }
-                            else
-                            {
-                                layer--;
-                            }
-                            // Updated on closing events too, so the pairing partner can be a
-                            // rectangle whose span just ended.
-                            last_coverage = Y_Event[j].ind;
+                            fields.Add( rectangles[j].GetIntersectedBoundry( rectangles[eve.ind] ) );
                         }
-                    flag[eve.ind] = eve.type == 0 ? true : false;
                 }
+                flag[eve.ind] = eve.type == 0 ? true : false;
             }
 
             return fields;

@@ -5,6 +5,7 @@ namespace SiteLayoutVisualizer.View
     using System.Windows.Controls;
     using System.Windows.Input;
     using SiteLayoutVisualizer.Model;
+    using SiteLayoutVisualizer.View.ToolTipDesign;
     using SiteLayoutVisualizer.ViewModel;
     using System.IO;
     public partial class MainWindow : Window
@@ -41,6 +42,28 @@ namespace SiteLayoutVisualizer.View
 
         private void ToolBarView_Loaded(object sender, RoutedEventArgs e)
         {
+            var model = (GuiModel)this.DataContext;
+            model.LayerList.CollectionChanged += (collection, change) => this.AddLayerButtons(model);
+            this.AddLayerButtons(model);
+        }
+
+        /// <summary>
+        /// A button per layer: a click shows or hides the layer, or restyles it while Tool > Style
+        /// Tool is checked.
+        /// </summary>
+        private void AddLayerButtons(GuiModel model)
+        {
+            this.ToolBarView.ViewAndStyleTool.Children.Clear();
+            foreach (var layer in model.LayerList)
+            {
+                var button = new Button { Content = layer.Name, Margin = new Thickness(2), ToolTip = new ButtonToolTipView { DataContext = layer } };
+                button.Click += (clicked, click) =>
+                {
+                    if (this.menu.style_tool_select.IsChecked == true) layer.StyleChangeCommand.Execute(layer);
+                    else layer.IsVisibile = !layer.IsVisibile;
+                };
+                this.ToolBarView.ViewAndStyleTool.Children.Add(button);
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 namespace SiteLayoutVisualizer.View
 {
+    using SiteLayoutVisualizer.Layouts;
     using SiteLayoutVisualizer.Model;
     using SiteLayoutVisualizer.ViewModel;
     using System.Windows;
@@ -24,6 +25,17 @@ namespace SiteLayoutVisualizer.View
             var lotUploader = new LotUploader { Owner = Window.GetWindow(this) };
             lotUploader.UploadEvent = (runInspectionFile, viLayoutFile) => model.OpenLayerCommand.Execute(new[] { runInspectionFile, viLayoutFile });
             lotUploader.ShowDialog();
+        }
+
+        /// <summary>
+        /// A click on one of Overlap's layers computes the overlaps of that layer.
+        /// </summary>
+        private void OverlapLayerClick(object sender, RoutedEventArgs e)
+        {
+            if ((e.OriginalSource as MenuItem)?.DataContext is Layer layer)
+            {
+                ((GuiModel)this.DataContext).CalculateOverlappCommand.Execute(layer);
+            }
         }
 
         private void ShowMessages(object sender, RoutedEventArgs e)
