@@ -10,7 +10,7 @@ namespace SiteLayoutVisualizer.View
     public partial class Properties : UserControl
     {
         /// <summary>
-        /// The XAML holds an empty Grid, so the constructor only loads it.
+        /// The field's values are bound in XAML, so the constructor only loads it.
         /// </summary>
         public Properties()
         {
