@@ -59,7 +59,7 @@ namespace SiteLayoutVisualizer.Tests
         [Fact]
         public void CsvDataReadsFieldColumnsInItsOrderAndGroupsSubFieldsByTheSixthColumn()
         {
-            var fieldFile = WriteFile("fields.csv", "1,0,100,5,50\n2,100,200,5,50");
+            var fieldFile = WriteFile("fields.csv", "Id,Xmin,Xmax,Ymin,Ymax\n1,0,100,5,50\n2,100,200,5,50");
             var subFieldFile = WriteFile("subfields.csv", "11,0,50,0,25,1\n12,50,100,0,25,1\n21,100,150,0,25,2");
             var data = new CsvData(new[] { fieldFile, "missing.csv", subFieldFile }, null);
             var fields = new ObservableCollection<Field>();

@@ -81,22 +81,33 @@ namespace SiteLayoutVisualizer.Data
             var dataList = File.ReadAllLines(fileName);
             // The column count of the first line chooses the format for the whole file; lines of
             // other lengths still go through that format.
-            var fieldLength = dataList[0].Split(',').Length;
+            var fieldLength = dataList.FirstOrDefault()?.Split(',').Length;
+            var linenumber = 1;
             foreach (var vari in dataList)
             {
-                var data = vari.Split(',').Select(item => Convert.ToDouble(item)).ToArray();
-                
-                if (fieldLength == 5)
+                try
                 {
-                    // Columns are read as id, xmin, xmax, ymin, ymax, so indices 3 and 2 are
-                    // swapped to match the constructor's xmin, ymin, xmax, ymax order.
-                    fields.Add(new Field((int)data[0], data[1], data[3], data[2], data[4]));
-                }
+                    var data = vari.Split(',').Select(item => Convert.ToDouble(item)).ToArray();
 
-                else if (fieldLength == 6)
-                {
-                    fields.Add(new Field((int) data[0], data[1], data[3], data[2], data[4],(int)data[5]));
+                    if (fieldLength == 5)
+                    {
+                        // Columns are read as id, xmin, xmax, ymin, ymax, so indices 3 and 2 are
+                        // swapped to match the constructor's xmin, ymin, xmax, ymax order.
+                        fields.Add(new Field((int)data[0], data[1], data[3], data[2], data[4]));
+                    }
+
+                    else if (fieldLength == 6)
+                    {
+                        fields.Add(new Field((int) data[0], data[1], data[3], data[2], data[4],(int)data[5]));
+                    }
                 }
+                catch (Exception e)
+                {
+                    // A header row or a line that cannot be parsed is skipped and reported, as in
+                    // GetSubField.
+                    Console.WriteLine($"Line:{linenumber},{e}");
+                }
+                linenumber++;
             }
         }
 
@@ -104,7 +115,7 @@ namespace SiteLayoutVisualizer.Data
         {
             if (!File.Exists(fileName)) return;
             var dataList = File.ReadAllLines(fileName);
-            var fieldLength = dataList[0].Split(',').Length;
+            var fieldLength = dataList.FirstOrDefault()?.Split(',').Length;
             var subID = 0;
             var subFieldList = new List<Field>();
             var linenumber = 1;
