@@ -161,13 +161,15 @@ namespace SiteLayoutVisualizer.Layouts
             if (IsBorderEnabled)
                 Task.Factory.StartNew(() =>
                 {
-                    // Runs off the UI thread without taking _dataLock, so a concurrent change to
-                    // Data can make this enumeration throw.
-                    foreach (var field in Data)
+                    // Runs off the UI thread, so Data is walked under _dataLock.
+                    lock (_dataLock)
                     {
-                        // At the starting zoom of 0.005 this gives a border of 200 layout units,
-                        // one screen unit after scaling.
-                        field.Border = 1 / zoomValue;
+                        foreach (var field in Data)
+                        {
+                            // At the starting zoom of 0.005 this gives a border of 200 layout units,
+                            // one screen unit after scaling.
+                            field.Border = 1 / zoomValue;
+                        }
                     }
                 });
         }
@@ -176,11 +178,10 @@ namespace SiteLayoutVisualizer.Layouts
 
         public void RemoveBorder()
         {
-            // The lock only covers scheduling the task; the loop itself runs after the lock is
-            // released, and any exception it raises is swallowed.
-            lock (_dataLock)
+            // The loop runs off the UI thread under _dataLock; any exception it raises is swallowed.
+            Task.Factory.StartNew(() =>
             {
-                Task.Factory.StartNew(() =>
+                lock (_dataLock)
                 {
 
                     try
@@ -194,9 +195,9 @@ namespace SiteLayoutVisualizer.Layouts
                     {
 
                     }
-                });
+                }
 
-            }
+            });
         }
 
         public override string ToString()
