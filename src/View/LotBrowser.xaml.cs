@@ -63,7 +63,7 @@ namespace SiteLayoutVisualizer.View
             FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog();
             folderDialog.ShowDialog();
             // An empty SelectedPath means the dialog was cancelled. The empty string still goes
-            // into the lot text box and on to FindFilePath.
+            // into the lot text box, but no folder is searched.
             if (folderDialog.SelectedPath == "")
                 return "";
             else
@@ -99,7 +99,7 @@ namespace SiteLayoutVisualizer.View
 
             lotTextBox.Text = this.FolderUploader();
 
-            FindFilePath(lotTextBox.Text);
+            if (lotTextBox.Text != "") FindFilePath(lotTextBox.Text);
         }
 
         /// <summary>
@@ -155,12 +155,13 @@ namespace SiteLayoutVisualizer.View
             if (System.IO.File.Exists(this.dataTextBox.Text) && System.IO.File.Exists(this.vilayoutTextBox.Text))
             {
                 // The upload is attached to Closed, so it fires only after Close below has
-                // finished. On a failed check the window still closes, but nothing is uploaded.
+                // finished. On a failed check the window stays open so the paths can be corrected.
                 this.Closed += (x, y) => this.UploadEvent?.Invoke(this.dataTextBox.Text, this.vilayoutTextBox.Text);
             }
             else
             {
                 System.Windows.MessageBox.Show("file doesn't exists");
+                return;
             }
 
             this.Close();
