@@ -83,11 +83,11 @@ namespace SiteLayoutVisualizer.Data
             // other lengths still go through that format.
             var fieldLength = dataList.FirstOrDefault()?.Split(',').Length;
             var linenumber = 1;
-            foreach (var vari in dataList)
+            foreach (var line in dataList)
             {
                 try
                 {
-                    var data = vari.Split(',').Select(item => Convert.ToDouble(item)).ToArray();
+                    var data = line.Split(',').Select(item => Convert.ToDouble(item)).ToArray();
 
                     if (fieldLength == 5)
                     {
@@ -119,11 +119,11 @@ namespace SiteLayoutVisualizer.Data
             var subID = 0;
             var subFieldList = new List<Field>();
             var linenumber = 1;
-            foreach (var vari in dataList)
+            foreach (var line in dataList)
             {
                 try
                 {
-                    var data = vari.Split(',').Select(item => Convert.ToDouble(item)).ToArray();
+                    var data = line.Split(',').Select(item => Convert.ToDouble(item)).ToArray();
 
                     // Rows are grouped by column 5 and must be sorted by it; a group id that
                     // appears again later replaces the earlier group.
