@@ -79,11 +79,11 @@ namespace SiteLayoutVisualizer.Algorithm
                 double area_cur = 0;
                 // Zero-width slabs add no area, so only the active set is updated.
                 if ( length == 0 )
-                    flag[eve.ind] = eve.type == 0 ? true : false;
+                    flag[eve.ind] = eve.type == 0;
                 else
                 {
                     for ( int j = 0; j < rectangles.Length * 2; j++ )
-                        if ( flag[Y_Event[j].ind] == true )
+                        if ( flag[Y_Event[j].ind] )
                         {
                             if ( Y_Event[j].type == 0 )
                             {
@@ -106,7 +106,7 @@ namespace SiteLayoutVisualizer.Algorithm
                         }
                     // The active set changes only after the slab is measured, so the slab uses the
                     // rectangles open to its left.
-                    flag[eve.ind] = eve.type == 0 ? true : false;
+                    flag[eve.ind] = eve.type == 0;
                     area += area_cur;
                 }
             }
@@ -151,7 +151,7 @@ namespace SiteLayoutVisualizer.Algorithm
                             fields.Add( rectangles[j].GetIntersectedBoundry( rectangles[eve.ind] ) );
                         }
                 }
-                flag[eve.ind] = eve.type == 0 ? true : false;
+                flag[eve.ind] = eve.type == 0;
             }
 
             return fields;

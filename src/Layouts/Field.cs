@@ -108,7 +108,7 @@ namespace SiteLayoutVisualizer.Layouts
         { 
         }
 
-        private double _border = 0.0f; 
+        private double _border = 0.0; 
         public Field(int id, double xmin, double ymin, double xmax, double ymax, int squence)
         {
             _id = id;
@@ -154,8 +154,7 @@ namespace SiteLayoutVisualizer.Layouts
             var y2 = Math.Min(Ymax, rec1.Ymax);
             // Clamping each side to 0 makes disjoint rectangles give 0; (0,0,10,10) with
             // (5,5,20,20) gives 5 * 5 = 25.
-            var area = Math.Max(0, x2 - x1) * Math.Max(0, y2 - y1);
-            return area;
+            return Math.Max(0, x2 - x1) * Math.Max(0, y2 - y1);
         }
 
         public Field GetIntersectedBoundry(Field rec1)

@@ -127,7 +127,7 @@ namespace SiteLayoutVisualizer.View
                         var result = cdb.ShowDialog();
                         // ShowDialog returns bool?, and a null or false result keeps the previous
                         // text.
-                        if (result.HasValue && result == true)
+                        if (result == true)
                         {
                             this.dataTextBox.Text = cdb.SelectedTestJson;
                         }
