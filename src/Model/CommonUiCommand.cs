@@ -44,8 +44,8 @@ namespace SiteLayoutVisualizer.Model
                 return new RelayCommand<object>((object noparameter) =>
                 {
                     // WindowSelectionTool is a static member brought in by the static using of
-                    // GlobalDataModel, so this choice is shared by every Tool instance, unlike the
-                    // per-instance mouse tool.
+                    // GlobalDataModel, so this choice is shared by every CommonUiCommand instance,
+                    // unlike the per-instance mouse tool.
                     WindowSelectionTool.ToolType = WindowType.NewWindow;
                 });
             }

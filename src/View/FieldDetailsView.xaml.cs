@@ -6,7 +6,7 @@ namespace SiteLayoutVisualizer.View
     using SiteLayoutVisualizer.ViewModel;
 
     /// <summary>
-    /// This Window show the dicom Information of the layer choosen.
+    /// This window shows the sub-fields of the chosen field.
     /// </summary>
     public partial class FieldDetailsView : Window
     {
