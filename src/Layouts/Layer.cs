@@ -208,7 +208,7 @@ namespace SiteLayoutVisualizer.Layouts
         /// <summary>
         /// The top-left corner of all fields in the layer; an empty layer gives (0, 0).
         /// </summary>
-        public Translation GeTranslation()
+        public Translation GetTranslation()
         {
             if (Data.Count != 0)
             {
